@@ -2,6 +2,21 @@ using UnityEngine;
 
 public class BuyItems : MonoBehaviour {
 	
+	void OnEnable() {
+		EtceteraAndroidManager.alertButtonClickedEvent += alertButtonClickedEvent;
+	}
+	
+	void OnDisable() {
+		EtceteraAndroidManager.alertButtonClickedEvent -= alertButtonClickedEvent;
+	}
+	
+	// Only the quit confirmation has a "Yes" button.
+	void alertButtonClickedEvent( string button )
+	{
+		if(button == "Yes") {
+			Application.Quit();
+		}
+	}
 	
 	void Update () {
 		// Quit game Confirmation popup On Click Android Back Button
