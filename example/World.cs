@@ -92,7 +92,7 @@ public static class World {
 		blender.nextBtn = Find("Mixing/Next");
 		blender.machineMenu = Find("Mixing/MachineMenu");
 		Make("Mixing/Bowl");
-		Button("Mixing/Bowl/col");
+		Make("Mixing/Bowl/col").AddComponent<Collider>();
 		GameObject[] buttons = Make("Mixing/{0}", 6);
 		foreach(GameObject b in buttons) {
 			b.AddComponent<Collider>();
