@@ -18,8 +18,10 @@ public class AdmobBannerAd : MonoBehaviour {
 	}
 	
 	public void ShowBannerAd(){
-		admob.CreateBanner(AD_UNIT_ID, AdMobPlugin.AdSize.Banner, false, INTERSTITIAL_ID, false);
-		admob.RequestAd();
+		if(admob != null){
+			admob.CreateBanner(AD_UNIT_ID, AdMobPlugin.AdSize.Banner, false, INTERSTITIAL_ID, false);
+			admob.RequestAd();
+		}
 	}
 	
 	public void DeleteSelf() {
@@ -37,14 +39,20 @@ public class AdmobBannerAd : MonoBehaviour {
 	}
 	
 	void HandleAdLoaded() {
-		admob.ShowBanner();
+		if(admob != null){
+			admob.ShowBanner();
+		}
 	}
 	
 	void HandleInterstitialLoaded() {
-		admob.ShowInterstitial();
+		if(admob != null){
+			admob.ShowInterstitial();
+		}
 	}
 	
 	public void HideBannerAd() {
-		admob.HideBanner();
+		if(admob != null){
+			admob.HideBanner();
+		}
 	}
 }

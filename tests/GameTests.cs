@@ -251,6 +251,12 @@ public class GameTests {
 		Engine.Clear();
 		World.Build();
 		ShowEachAd();
+		Run("send Ads HideBannerAd");
+		// A load event from the ad network still reaches the banner script.
+		AdMobPlugin plugin = Find("Ads").GetComponent<AdMobPlugin>();
+		plugin.CreateBanner(GameIDs.ADMOB_APP_ID_ANDROID, AdMobPlugin.AdSize.Banner, false, GameIDs.ADMOB_APP_ID_ANDROID, false);
+		plugin.RequestAd();
 		Assert.DoesNotContain(" shown", Output);
+		Assert.DoesNotContain("Exception", Output);
 	}
 }
