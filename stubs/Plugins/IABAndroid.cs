@@ -16,7 +16,7 @@ public static class IABAndroid {
 	}
 }
 
-// Each event has a method that raises it.
+// The plug-in's events; each one raised here has a method that raises it.
 public static class IABAndroidManager {
 	public static event Action<bool> billingSupportedEvent;
 	public static event Action<string, string> purchaseSignatureVerifiedEvent;
@@ -31,20 +31,12 @@ public static class IABAndroidManager {
 		billingSupportedEvent?.Invoke(isSupported);
 	}
 
-	public static void purchaseSignatureVerified(string signedData, string signature) {
-		purchaseSignatureVerifiedEvent?.Invoke(signedData, signature);
-	}
-
 	public static void purchaseSucceeded(string productId) {
 		purchaseSucceededEvent?.Invoke(productId);
 	}
 
 	public static void purchaseCancelled(string productId) {
 		purchaseCancelledEvent?.Invoke(productId);
-	}
-
-	public static void purchaseRefunded(string productId) {
-		purchaseRefundedEvent?.Invoke(productId);
 	}
 
 	public static void purchaseFailed(string productId) {
