@@ -11,7 +11,7 @@ public class SelectToppings : MonoBehaviour {
 		number = int.Parse(gameObject.name);
 		if(number <= 10) {
 			gameObject.transform.parent.parent.gameObject.SetActive(false);
-			topTxt.mainTexture = topTxt.mainTexture = Resources.Load("Play/Toppings/"+gameObject.name) as Texture;
+			topTxt.mainTexture = Resources.Load("Play/Toppings/"+gameObject.name) as Texture;
 			topTxt.MakePixelPerfect();
 		
 			txt = Instantiate(topTxt,topTxt.transform.localPosition,Quaternion.identity) as UITexture;
@@ -24,7 +24,7 @@ public class SelectToppings : MonoBehaviour {
 			ShowSparkles.instance.ShowParticles();
 		} else if(number >10 && GameIDs.Instance.Topping){
 			gameObject.transform.parent.parent.gameObject.SetActive(false);
-			topTxt.mainTexture = topTxt.mainTexture = Resources.Load("Play/Toppings/"+gameObject.name) as Texture;
+			topTxt.mainTexture = Resources.Load("Play/Toppings/"+gameObject.name) as Texture;
 			topTxt.MakePixelPerfect();
 		
 			txt = Instantiate(topTxt,topTxt.transform.localPosition,Quaternion.identity) as UITexture;
