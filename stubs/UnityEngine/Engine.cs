@@ -21,7 +21,6 @@ namespace UnityEngine {
 		// One frame: Start for scripts that have not started, Update for all, then the invokes that are due.
 		public static void Step(float deltaTime) {
 			now += deltaTime;
-			Time.time = (float)now;
 			Time.deltaTime = deltaTime;
 			List<MonoBehaviour> scripts = new List<MonoBehaviour>();
 			foreach(Transform t in roots.ToArray()) {
@@ -90,7 +89,6 @@ namespace UnityEngine {
 	}
 
 	public static class Time {
-		public static float time { get; internal set; }
 		public static float deltaTime { get; internal set; }
 	}
 
